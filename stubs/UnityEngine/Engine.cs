@@ -69,7 +69,7 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour b)
         {
-            return b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
+            return b.enabled && b.gameObject.activeInHierarchy;
         }
 
         static List<MonoBehaviour> Behaviours()
