@@ -59,7 +59,6 @@ namespace UnityEngine
         {
             Component c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
-            c.name = name;
             components.Add(c);
             Engine.Sync();
             return c;
