@@ -120,9 +120,9 @@ public class proverkaGRUZ : MonoBehaviour {
              }
              if (END) {
                  float dist2 = Vector3.Distance(END.position, transform.position);
-			// A win needs to be within 6 units of END with Speed below 1. The LEVEL_COMPLETE guard
-			// makes the win and its payout happen once, because later checks see 1.
-			if (dist2 < 6.0f & CarControllerV2.Speed < 1 & LEVEL_COMPLETE == 0) {
+			// A win needs to be within 6 units of END with Speed below 1 and the cargo not lost. The
+			// LEVEL_COMPLETE guard makes the win and its payout happen once, because later checks see 1.
+			if (dist2 < 6.0f & CarControllerV2.Speed < 1 & LEVEL_COMPLETE == 0 & FAILED == 0) {
                         WINNED = 1;
                     MOBILEGUI.SetActive(false);
                     TRUECKMESH.SetActive(false);

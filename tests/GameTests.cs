@@ -97,6 +97,9 @@ public class GameTests
         Play("drive 1", "wait 130", "move CARGO 0 0 0", "wait 15");
         Assert.Superset(new[] { "LOST", "RETRY", "TO_MENU" }.ToHashSet(), Shown().ToHashSet());
         Assert.DoesNotContain("TRUCKMESH", Shown());
+        Play("move CARGO 0 0 100", "wait 15");
+        Assert.DoesNotContain("COMPLETE", Shown());
+        Assert.Equal(0, PlayerPrefs.GetInt("Money"));
         Play("click RETRY");
         Assert.Equal(3, Application.loadedLevel);
         Assert.DoesNotContain("LOST", Shown());
