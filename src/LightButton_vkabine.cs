@@ -31,7 +31,7 @@ public class LightButton_vkabine : MonoBehaviour {
 				{			
 				// Its local state is separate from LightButton's, so one toggle may need two taps
 				// after the other was used.
-				LIGHT_Control = !LIGHT_Control;
+				LIGHT_Control = !CarControllerV2.headLightsOn;
 				CarControllerV2.headLightsOn = LIGHT_Control;
 				}
 			}
