@@ -21,6 +21,7 @@ public class select_level1_LOAD : MonoBehaviour {
     public GUISkin main;
 
     int LOADING;
+    float Timer;
 
     void OnGUI(){
         if(LOADING == 1){
@@ -137,6 +138,12 @@ public class select_level1_LOAD : MonoBehaviour {
     }
 	
 	void Update () {
+        // After a tap the loading box shows for 1.2 s while the engine sound plays, then the level
+        // loads. LEVEL_NAME is used as the build index: button n loads scene n.
+        if (LOADING == 1) {
+            Timer += Time.deltaTime;
+            if (Timer > 1.2f) Application.LoadLevel(LEVEL_NAME);
+        }
         if (Input.GetMouseButtonUp(0) && SPRITES.GetComponent<SpriteRenderer>().sprite == unlock_texture) {
             {
                 Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -144,12 +151,7 @@ public class select_level1_LOAD : MonoBehaviour {
                     if (hit.collider.gameObject == gameObject) {
                         // The clip plays at a fixed world point, not at the button.
                         AudioSource.PlayClipAtPoint(Engine_sound, new Vector3(0.0f, 1.0f, -10.0f));
-                        // Sleep blocks the main thread for 1200 ms, so no frame or input is
-                        // processed before the load starts.
-                        System.Threading.Thread.Sleep(1200);
                         LOADING = 1;
-                        // LEVEL_NAME is used as the build index: button n loads scene n.
-                        Application.LoadLevel(LEVEL_NAME);
                     }
                 }
             }

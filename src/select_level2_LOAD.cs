@@ -26,10 +26,11 @@ public class select_level2_LOAD : MonoBehaviour
 	public GameObject unlock6_icon;
 	public GUISkin main;
 	/// <summary>
-	/// Set to 1 only just before the level load starts; OnGUI draws the full-screen loading box
+	/// Set to 1 on a tap, 1.2 s before the level load starts; OnGUI draws the full-screen loading box
 	/// while it is 1.
 	/// </summary>
 	int LOADING;
+	float Timer;
 	void OnGUI() {
 		if(LOADING==1){
 			GUI.skin = main;
@@ -156,6 +157,12 @@ public class select_level2_LOAD : MonoBehaviour
 	}
 	
 	void Update(){
+		// After a tap the loading box shows for 1.2 s while the engine sound plays, then the level
+		// loads.
+		if(LOADING==1){
+			Timer+=Time.deltaTime;
+			if(Timer>1.2f) Application.LoadLevel(LEVEL_NAME);
+		}
 		// Acts on mouse release, only while this button shows the unlocked sprite.
 		if(Input.GetMouseButtonUp(0)&&SPRITES.GetComponent<SpriteRenderer>().sprite==unlock_texture){			//When player click in the sprite, we do this!
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -166,9 +173,7 @@ public class select_level2_LOAD : MonoBehaviour
 				// Plays at a fixed world point, not at the button, so every button sounds the
 				// same.
 				AudioSource.PlayClipAtPoint(Engine_sound, new Vector3(0, 1, -10));
-				Thread.Sleep(1200);
 				LOADING=1;
-				Application.LoadLevel(LEVEL_NAME);
 				}
 			}
 		}

@@ -23,6 +23,7 @@ public class select_level3_LOAD1 : MonoBehaviour
 	public GameObject unlock6_icon;
 	public GUISkin main;
 	int LOADING;
+	float Timer;
 	void OnGUI() {
 		if(LOADING==1){
 			GUI.skin = main;
@@ -149,6 +150,12 @@ public class select_level3_LOAD1 : MonoBehaviour
 	}
 	
 	void Update(){
+		// After a tap the loading box shows for 1.2 s while the engine sound plays, then the level
+		// loads. LEVEL_NAME is used as the build index, so it must match the build settings order.
+		if(LOADING==1){
+			Timer+=Time.deltaTime;
+			if(Timer>1.2f) Application.LoadLevel(LEVEL_NAME);
+		}
 		// A click counts only on release, and only while this button shows unlock_texture.
 		if(Input.GetMouseButtonUp(0)&&SPRITES.GetComponent<SpriteRenderer>().sprite==unlock_texture){			//When player click in the sprite, we do this!
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);			
@@ -156,11 +163,7 @@ public class select_level3_LOAD1 : MonoBehaviour
 		if (Physics.Raycast (ray,out hit)){
 			if(hit.collider.gameObject==this.gameObject){
 				AudioSource.PlayClipAtPoint(Engine_sound, new Vector3(0, 1, -10));
-				Thread.Sleep(1200);
 				LOADING=1;
-				// LEVEL_NAME is used as the build index, so it must match the build settings
-				// order.
-				Application.LoadLevel(LEVEL_NAME);
 				}
 			}
 		}

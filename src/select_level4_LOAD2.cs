@@ -22,6 +22,7 @@ public class select_level4_LOAD2 : MonoBehaviour
 	public GameObject unlock6_icon;
 	public GUISkin main;
 	int LOADING;
+	float Timer;
 	void OnGUI() {
 		if(LOADING==1){
 			GUI.skin = main;
@@ -145,6 +146,12 @@ public class select_level4_LOAD2 : MonoBehaviour
 	}
 	
 	void Update(){
+		// After a tap the loading box shows for 1.2 s while the engine sound plays, then the level
+		// loads, by build index taken from LEVEL_NAME.
+		if(LOADING==1){
+			Timer+=Time.deltaTime;
+			if(Timer>1.2f) Application.LoadLevel(LEVEL_NAME);
+		}
 		// Only a released left click on an unlocked sprite goes on to the raycast.
 		if(Input.GetMouseButtonUp(0)&&SPRITES.GetComponent<SpriteRenderer>().sprite==unlock_texture){			//When player click in the sprite, we do this!
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);			
@@ -152,10 +159,7 @@ public class select_level4_LOAD2 : MonoBehaviour
 		if (Physics.Raycast (ray,out hit)){
 			if(hit.collider.gameObject==this.gameObject){
 				AudioSource.PlayClipAtPoint(Engine_sound, new Vector3(0, 1, -10));
-				Thread.Sleep(1200);
 				LOADING=1;
-				// The level is loaded by build index taken from LEVEL_NAME.
-				Application.LoadLevel(LEVEL_NAME);
 				}
 			}
 		}

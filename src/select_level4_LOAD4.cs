@@ -25,6 +25,7 @@ public class select_level4_LOAD4 : MonoBehaviour
 	public GameObject unlock6_icon;
 	public GUISkin main;
 	int LOADING;
+	float Timer;
 	void OnGUI() {
 		if(LOADING==1){
 			GUI.skin = main;
@@ -145,6 +146,12 @@ public class select_level4_LOAD4 : MonoBehaviour
 	}
 	
 	void Update(){
+		// After a tap the loading box shows for 1.2 s while the engine sound plays, then the level
+		// loads by its build index, so LEVEL_NAME must match the build order.
+		if(LOADING==1){
+			Timer+=Time.deltaTime;
+			if(Timer>1.2f) Application.LoadLevel(LEVEL_NAME);
+		}
 		// The sprite doubles as the lock state, so only unlocked buttons react to a released
 		// click.
 		if(Input.GetMouseButtonUp(0)&&SPRITES.GetComponent<SpriteRenderer>().sprite==unlock_texture){			//When player click in the sprite, we do this!
@@ -153,11 +160,7 @@ public class select_level4_LOAD4 : MonoBehaviour
 		if (Physics.Raycast (ray,out hit)){
 			if(hit.collider.gameObject==this.gameObject){
 				AudioSource.PlayClipAtPoint(Engine_sound, new Vector3(0, 1, -10));
-				Thread.Sleep(1200);
 				LOADING=1;
-				// The level is loaded by its build index, so LEVEL_NAME must match the build
-				// order.
-				Application.LoadLevel(LEVEL_NAME);
 				}
 			}
 		}

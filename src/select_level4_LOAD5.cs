@@ -30,6 +30,7 @@ public class select_level4_LOAD5 : MonoBehaviour {
 	/// full-size box as a loading screen.
 	/// </summary>
 	private int LOADING ;
+	float Timer ;
 
 
 	void OnGUI (){
@@ -219,6 +220,13 @@ public class select_level4_LOAD5 : MonoBehaviour {
 	
 	void Update () {
 		
+		// After a tap the loading box shows for 1.2 s while the engine sound plays, then the level
+		// loads.
+		if (LOADING == 1) {
+			Timer += Time.deltaTime;
+			if (Timer > 1.2f) Application.LoadLevel(LEVEL_NAME);
+		}
+		
 		// The sprite doubles as the unlock state, so taps on a locked tile are ignored.
 		if ((Input.GetMouseButtonUp(0)) & (SPRITES.GetComponent<SpriteRenderer>().sprite == unlock_texture)) {
 			
@@ -235,11 +243,7 @@ public class select_level4_LOAD5 : MonoBehaviour {
 					AudioSource.PlayClipAtPoint(Engine_sound, new Vector3(0,1,-10));
 					
 					
-					// Blocks the main thread for 1.2 s, so the frame and the loading box do not
-					// update during the wait.
-					Thread.Sleep(1200 );
 					LOADING= 1;
-					Application.LoadLevel(LEVEL_NAME);
 					
 					
 				}   

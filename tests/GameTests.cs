@@ -42,7 +42,7 @@ public class GameTests
     {
         Fresh();
         Host.Start(0);
-        Play("click PLAY", "click AREA1", "click LEVEL1");
+        Play("click PLAY", "click AREA1", "click LEVEL1", "wait 80");
         Assert.Equal(1, Application.loadedLevel);
     }
 
@@ -184,7 +184,7 @@ public class GameTests
         Host.Start(0);
         Play("wait 1");
         Assert.Superset(new[] { "LEVEL" + level + ":lock", "LOCK" + level }.ToHashSet(), Shown().ToHashSet());
-        Play("click LEVEL" + level);
+        Play("click LEVEL" + level, "wait 80");
         Assert.Equal(0, Application.loadedLevel);
 
         PlayerPrefs.SetInt("Money", price);
