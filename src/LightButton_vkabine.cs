@@ -29,8 +29,7 @@ public class LightButton_vkabine : MonoBehaviour {
 			{
 				if (hit.collider.gameObject == gameObject) 
 				{			
-				// Its local state is separate from LightButton's, so one toggle may need two taps
-				// after the other was used.
+				// It toggles the shared state, so one tap works after LightButton was used.
 				LIGHT_Control = !CarControllerV2.headLightsOn;
 				CarControllerV2.headLightsOn = LIGHT_Control;
 				}
