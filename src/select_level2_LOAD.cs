@@ -46,12 +46,10 @@ public class select_level2_LOAD : MonoBehaviour
 
 		// The first level of the area is always shown unlocked, whatever its key holds.
 		if(LEVEL_NAME==7){
-			int unlock2 = PlayerPrefs.GetInt("AREA2_LEVEL1");
 			SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 		}
 		if(LEVEL_NAME==8){
 		
-			int unlock2 = PlayerPrefs.GetInt("AREA2_LEVEL2");
 			
 			// The price is a strict greater-than, so 599 stays locked and 600 unlocks. Coins are
 			// only compared, never taken.
@@ -61,7 +59,6 @@ public class select_level2_LOAD : MonoBehaviour
 			// Saves the unlock, so the level stays open even if Money later drops below the price.
 			// The return skips the key checks below.
 			PlayerPrefs.SetInt("AREA2_LEVEL2",0);
-			unlock2 = 0;
 			return;
 			}
 			// GetInt returns 0 for a key that was never saved, so a fresh save shows this level
@@ -79,12 +76,10 @@ public class select_level2_LOAD : MonoBehaviour
 		
 		}
 		if(LEVEL_NAME==9){
-			int unlock3 = PlayerPrefs.GetInt("AREA2_LEVEL3");
 			if(PlayerPrefs.GetInt("Money")>899){
 				unlock3_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA2_LEVEL3",0);
-				unlock3 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA2_LEVEL3")==1){
@@ -97,12 +92,10 @@ public class select_level2_LOAD : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==10){
-			int unlock4 = PlayerPrefs.GetInt("AREA2_LEVEL4");
 			if(PlayerPrefs.GetInt("Money")>1299){
 				unlock4_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA2_LEVEL4",0);
-				unlock4 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA2_LEVEL4")==1){
@@ -116,13 +109,11 @@ public class select_level2_LOAD : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==11){
-			int unlock5 = PlayerPrefs.GetInt("AREA2_LEVEL5");
 			
 			if(PlayerPrefs.GetInt("Money")>1699){
 				unlock5_icon.SetActive(false);							
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA2_LEVEL5",0);
-				unlock5 = 0;										// you see that we are setting the key of this specif level to 0, to is'nt lock. 
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA2_LEVEL5")==1){
@@ -136,12 +127,10 @@ public class select_level2_LOAD : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==12){
-			int unlock6 = PlayerPrefs.GetInt("AREA2_LEVEL6");
 			if(PlayerPrefs.GetInt("Money")>1999){
 				unlock6_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA2_LEVEL6",0);
-				unlock6 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA2_LEVEL6")==1){

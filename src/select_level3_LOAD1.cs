@@ -39,12 +39,10 @@ public class select_level3_LOAD1 : MonoBehaviour
 
 		// The first level in area 3 is always open and has no price check.
 		if(LEVEL_NAME==13){
-			int unlock2 = PlayerPrefs.GetInt("AREA3_LEVEL1");
 			SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 		}
 		if(LEVEL_NAME==14){
 		
-			int unlock2 = PlayerPrefs.GetInt("AREA3_LEVEL2");
 			
 			// Strictly more than 1999 coins, so at least 2000, unlocks it. Money is only compared,
 			// not spent.
@@ -54,7 +52,6 @@ public class select_level3_LOAD1 : MonoBehaviour
 			// Writing 0 makes the unlock persist after coins fall. Returning here means the stored
 			// key is not read again.
 			PlayerPrefs.SetInt("AREA3_LEVEL2",0);
-			unlock2 = 0;
 			return;
 			}
 			// A missing key reads as 0, which counts as unlocked in the next check.
@@ -69,13 +66,11 @@ public class select_level3_LOAD1 : MonoBehaviour
 		
 		}
 		if(LEVEL_NAME==15){
-			int unlock3 = PlayerPrefs.GetInt("AREA3_LEVEL3");
 			// Area 3 prices climb per level: 2000, 4000, 6500, 8500 and 9500 coins.
 			if(PlayerPrefs.GetInt("Money")>3999){
 				unlock3_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA3_LEVEL3",0);
-				unlock3 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA3_LEVEL3")==1){
@@ -88,12 +83,10 @@ public class select_level3_LOAD1 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==16){
-			int unlock4 = PlayerPrefs.GetInt("AREA3_LEVEL4");
 			if(PlayerPrefs.GetInt("Money")>6499){
 				unlock4_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA3_LEVEL4",0);
-				unlock4 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA3_LEVEL4")==1){
@@ -107,13 +100,11 @@ public class select_level3_LOAD1 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==17){
-			int unlock5 = PlayerPrefs.GetInt("AREA3_LEVEL5");
 			
 			if(PlayerPrefs.GetInt("Money")>8499){
 				unlock5_icon.SetActive(false);							
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA3_LEVEL5",0);
-				unlock5 = 0;										// you see that we are setting the key of this specif level to 0, to is'nt lock. 
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA3_LEVEL5")==1){
@@ -127,13 +118,10 @@ public class select_level3_LOAD1 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==18){
-			// The value read here goes unused; the checks below read AREA3_LEVEL6.
-			int unlock6 = PlayerPrefs.GetInt("AREA2_LEVEL6");
 			if(PlayerPrefs.GetInt("Money")>9499){
 				unlock6_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA3_LEVEL6",0);
-				unlock6 = 0;
 				return;
 			}
 			// Values other than 0 or 1 leave the sprite from the scene unchanged.

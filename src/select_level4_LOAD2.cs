@@ -37,12 +37,10 @@ public class select_level4_LOAD2 : MonoBehaviour
 
 		// Level 19 opens the area and is always unlocked.
 		if(LEVEL_NAME==19){
-			int unlock2 = PlayerPrefs.GetInt("AREA4_LEVEL1");
 			SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 		}
 		if(LEVEL_NAME==20){
 		
-			int unlock2 = PlayerPrefs.GetInt("AREA4_LEVEL2");
 			
 			// At least 10000 coins are needed. The coins are compared only and never deducted.
 			if(PlayerPrefs.GetInt("Money")>9999){
@@ -50,7 +48,6 @@ public class select_level4_LOAD2 : MonoBehaviour
 			SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 			// The stored 0 keeps the level open on later visits even with fewer coins.
 			PlayerPrefs.SetInt("AREA4_LEVEL2",0);
-			unlock2 = 0;
 			// Returning here means the key checks below are skipped.
 			return;
 			}
@@ -66,13 +63,11 @@ public class select_level4_LOAD2 : MonoBehaviour
 		
 		}
 		if(LEVEL_NAME==21){
-			int unlock3 = PlayerPrefs.GetInt("AREA4_LEVEL3");
 			// The area 4 thresholds are 10000, 11000, 12000, 13000 and 14500 coins.
 			if(PlayerPrefs.GetInt("Money")>10999){
 				unlock3_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA4_LEVEL3",0);
-				unlock3 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA4_LEVEL3")==1){
@@ -85,12 +80,10 @@ public class select_level4_LOAD2 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==22){
-			int unlock4 = PlayerPrefs.GetInt("AREA4_LEVEL4");
 			if(PlayerPrefs.GetInt("Money")>11999){
 				unlock4_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA4_LEVEL4",0);
-				unlock4 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA4_LEVEL4")==1){
@@ -104,13 +97,11 @@ public class select_level4_LOAD2 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==23){
-			int unlock5 = PlayerPrefs.GetInt("AREA4_LEVEL5");
 			
 			if(PlayerPrefs.GetInt("Money")>12999){
 				unlock5_icon.SetActive(false);							
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA4_LEVEL5",0);
-				unlock5 = 0;										// you see that we are setting the key of this specif level to 0, to is'nt lock. 
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA4_LEVEL5")==1){
@@ -124,12 +115,10 @@ public class select_level4_LOAD2 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==24){
-			int unlock6 = PlayerPrefs.GetInt("AREA4_LEVEL6");
 			if(PlayerPrefs.GetInt("Money")>14499){
 				unlock6_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA4_LEVEL6",0);
-				unlock6 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA4_LEVEL6")==1){

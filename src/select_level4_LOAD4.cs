@@ -37,12 +37,10 @@ public class select_level4_LOAD4 : MonoBehaviour
 
 		// Level 25 is always open, with no key or coin check.
 		if(LEVEL_NAME==25){
-			int unlock2 = PlayerPrefs.GetInt("AREA5_LEVEL1");
 			SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 		}
 		if(LEVEL_NAME==26){
 		
-			int unlock2 = PlayerPrefs.GetInt("AREA5_LEVEL2");
 			
 			// At least 15000 coins unlock it. The greater-than means 14999 stays locked.
 			if(PlayerPrefs.GetInt("Money")>14999){
@@ -51,7 +49,6 @@ public class select_level4_LOAD4 : MonoBehaviour
 			// Saving 0 makes the unlock permanent; coins are not spent. The return skips the key
 			// checks.
 			PlayerPrefs.SetInt("AREA5_LEVEL2",0);
-			unlock2 = 0;
 			return;
 			}
 			// A key that was never saved reads 0, which shows the level unlocked.
@@ -66,13 +63,11 @@ public class select_level4_LOAD4 : MonoBehaviour
 		
 		}
 		if(LEVEL_NAME==27){
-			int unlock3 = PlayerPrefs.GetInt("AREA5_LEVEL3");
 			// The area 5 prices run 15000, 17000, 19000, 21000 and 23000 coins.
 			if(PlayerPrefs.GetInt("Money")>16999){
 				unlock3_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA5_LEVEL3",0);
-				unlock3 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA5_LEVEL3")==1){
@@ -85,12 +80,10 @@ public class select_level4_LOAD4 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==28){
-			int unlock4 = PlayerPrefs.GetInt("AREA5_LEVEL4");
 			if(PlayerPrefs.GetInt("Money")>18999){
 				unlock4_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA5_LEVEL4",0);
-				unlock4 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA5_LEVEL4")==1){
@@ -104,13 +97,11 @@ public class select_level4_LOAD4 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==29){
-			int unlock5 = PlayerPrefs.GetInt("AREA5_LEVEL5");
 			
 			if(PlayerPrefs.GetInt("Money")>20999){
 				unlock5_icon.SetActive(false);							
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA5_LEVEL5",0);
-				unlock5 = 0;										// you see that we are setting the key of this specif level to 0, to is'nt lock. 
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA5_LEVEL5")==1){
@@ -124,12 +115,10 @@ public class select_level4_LOAD4 : MonoBehaviour
 			}
 		}
 		if(LEVEL_NAME==30){
-			int unlock6 = PlayerPrefs.GetInt("AREA5_LEVEL6");
 			if(PlayerPrefs.GetInt("Money")>22999){
 				unlock6_icon.SetActive(false);
 				SPRITES.GetComponent<SpriteRenderer>().sprite=unlock_texture;
 				PlayerPrefs.SetInt("AREA5_LEVEL6",0);
-				unlock6 = 0;
 				return;
 			}
 			if(PlayerPrefs.GetInt("AREA5_LEVEL6")==1){

@@ -49,14 +49,12 @@ public class select_level4_LOAD5 : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		if (LEVEL_NAME == 31){
-			int AREA6_LEVEL1 = PlayerPrefs.GetInt("AREA6_LEVEL1");
 			
 			SPRITES.GetComponent<SpriteRenderer>().sprite = unlock_texture;
 			
 		}		
 		if (LEVEL_NAME == 32){
 			
-			int AREA6_LEVEL2 = PlayerPrefs.GetInt("AREA6_LEVEL2");
 			
 			// Money of 25000 or more unlocks level 32 for good: the flag is saved as 0, so the
 			// tile stays unlocked even after the money drops.
@@ -65,7 +63,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 				
 				SPRITES.GetComponent<SpriteRenderer>().sprite = unlock_texture;
 				PlayerPrefs.SetInt("AREA6_LEVEL2", 0);
-				AREA6_LEVEL2 = 0 ; 
 				// Returning here skips the flag checks below, which would only confirm the same
 				// unlocked state.
 				return ; 
@@ -88,7 +85,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 		}
 		
 		if (LEVEL_NAME == 33){
-			int AREA6_LEVEL3 = PlayerPrefs.GetInt("AREA6_LEVEL3");
 			
 			
 			// Each later level needs more money: 28000, 30000, 32000 and 35000 for levels 33 to
@@ -99,7 +95,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 				
 				SPRITES.GetComponent<SpriteRenderer>().sprite = unlock_texture;
 				PlayerPrefs.SetInt("AREA6_LEVEL3", 0);
-				AREA6_LEVEL3= 0 ;
 				
 				return ; 
 				
@@ -120,7 +115,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 		
 
 		if (LEVEL_NAME == 34){
-			int AREA6_LEVEL4 = PlayerPrefs.GetInt("AREA6_LEVEL4");
 			
 			
 			if (PlayerPrefs.GetInt("Money") > 29999){ 
@@ -128,7 +122,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 				
 				SPRITES.GetComponent<SpriteRenderer>().sprite = unlock_texture;
 				PlayerPrefs.SetInt("AREA6_LEVEL4", 0);
-				AREA6_LEVEL4 = 0 ;
 				
 				return ; 
 				
@@ -149,7 +142,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 			
 		}
 		if (LEVEL_NAME == 35){
-			int AREA6_LEVEL5 = PlayerPrefs.GetInt("AREA6_LEVEL5");
 			
 			
 			if (PlayerPrefs.GetInt("Money") > 31999){ 
@@ -158,7 +150,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 				
 				SPRITES.GetComponent<SpriteRenderer>().sprite = unlock_texture;
 				PlayerPrefs.SetInt("AREA6_LEVEL5", 0);
-				AREA6_LEVEL5 = 0 ;
 				
 				return ; 
 				
@@ -181,7 +172,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 			
 		}
 		if (LEVEL_NAME == 36){
-			int AREA6_LEVEL6 = PlayerPrefs.GetInt("AREA6_LEVEL6");
 			
 			
 			
@@ -193,7 +183,6 @@ public class select_level4_LOAD5 : MonoBehaviour {
 				
 				SPRITES.GetComponent<SpriteRenderer>().sprite = unlock_texture;
 				PlayerPrefs.SetInt("AREA6_LEVEL6", 0);
-				AREA6_LEVEL6 = 0 ;
 				
 				return ; 
 				
