@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading;
 
 /// <summary>
 /// One of these sits on each level button. LEVEL_NAME is both the build index that gets loaded and

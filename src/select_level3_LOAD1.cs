@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading;
 
 public class select_level3_LOAD1 : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading;
 
 public class select_level4_LOAD2 : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading;
 
 /// <summary>
 /// Area 5 buttons. LEVEL_NAME picks the rule in Start and the scene index in Update.

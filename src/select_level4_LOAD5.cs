@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading; 
 
 /// <summary>
 /// Level-select tile for the sixth area: picks the locked or unlocked sprite from saved progress
