@@ -223,10 +223,8 @@ public class select_level4_LOAD5 : MonoBehaviour {
 			
 			if (Physics.Raycast (ray, out hit)) {
 				
-				Transform objectHit = hit.collider.transform;
-				
 				// Only a ray that hits this tile's own collider opens the level.
-				if (objectHit.gameObject == gameObject) {
+				if (hit.collider.gameObject == gameObject) {
 					
 					AudioSource.PlayClipAtPoint(Engine_sound, new Vector3(0,1,-10));
 					
