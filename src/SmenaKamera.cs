@@ -29,7 +29,6 @@ public class SmenaKamera : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        bool ah = true;
         // Any end-of-level or pause state forces view 1 every frame, so result and pause screens
         // are seen through camera1.
         if(proverkaGRUZ.FAILED == 1 || proverkaGRUZ.WINNED == 1 || proverkaGRUZ.CARGO_LOST == 1 || proverkaGRUZ.LEVEL_COMPLETE == 1 || HomeButton.PAUSE == 1){
@@ -40,7 +39,7 @@ public class SmenaKamera : MonoBehaviour {
         }
         // Each branch raycasts from the camera that is currently on, because the button is
         // hit-tested in that view. Clicks are ignored once FAILED or WINNED is set.
-        if (Input.GetMouseButtonUp(0) &  camera1.enabled != true & camera2.enabled == ah & proverkaGRUZ.FAILED == 0 & proverkaGRUZ.WINNED == 0) {
+        if (Input.GetMouseButtonUp(0) &  !camera1.enabled & camera2.enabled & proverkaGRUZ.FAILED == 0 & proverkaGRUZ.WINNED == 0) {
             Ray ray = camera2.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hits)) {
                 if (hits.collider.gameObject == BUTTON_2) {
@@ -57,7 +56,7 @@ public class SmenaKamera : MonoBehaviour {
                 }
             }
         }
-        if (Input.GetMouseButtonUp(0) & camera1.enabled == ah & camera2.enabled != true & proverkaGRUZ.FAILED == 0 & proverkaGRUZ.WINNED == 0)
+        if (Input.GetMouseButtonUp(0) & camera1.enabled & !camera2.enabled & proverkaGRUZ.FAILED == 0 & proverkaGRUZ.WINNED == 0)
         {
             Ray ray = camera1.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hits))

@@ -25,7 +25,6 @@ public class SmenaKamera_kabina : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        bool ah = true;
 
         if(proverkaGRUZ.CARGO_LOST == 1){
             camera1.enabled = true;
@@ -40,7 +39,7 @@ public class SmenaKamera_kabina : MonoBehaviour {
             if (!CarChange.selectScreen) { GetComponent<Renderer>().enabled = true; }
         }
 
-        if (Input.GetMouseButtonUp(0) &  camera1.enabled != true & camera2.enabled == ah) {
+        if (Input.GetMouseButtonUp(0) &  !camera1.enabled & camera2.enabled) {
             Ray ray = camera2.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hits)) {
                 if (hits.collider.gameObject == BUTTON_2) {
@@ -53,7 +52,7 @@ public class SmenaKamera_kabina : MonoBehaviour {
                 }
             }
         }
-        if (Input.GetMouseButtonUp(0) & camera1.enabled == ah & camera2.enabled != true)
+        if (Input.GetMouseButtonUp(0) & camera1.enabled & !camera2.enabled)
         {
             Ray ray = camera1.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hits))
