@@ -101,7 +101,7 @@ public class HomeButton : MonoBehaviour {
 				// The home button is ignored once the level has failed or been won.
 				if (hit.collider.gameObject == gameObject && proverkaGRUZ.FAILED == 0 && proverkaGRUZ.WINNED == 0) 
 				{					
-				AudioSource.PlayClipAtPoint (Click, new Vector3 (Cameras.transform.position.x, Cameras.transform.position.y , Cameras.transform.position.z ));
+				AudioSource.PlayClipAtPoint (Click, Cameras.position);
 				
 				 PAUSE = 1;
 				

@@ -30,7 +30,7 @@ public class LightButton : MonoBehaviour {
 				if (hit.collider.gameObject == gameObject) 
 				{			
 				LIGHT_Control = !CarControllerV2.headLightsOn;
-	            AudioSource.PlayClipAtPoint (Click, new Vector3 (Cameras.transform.position.x, Cameras.transform.position.y , Cameras.transform.position.z ));
+	            AudioSource.PlayClipAtPoint (Click, Cameras.position);
 				CarControllerV2.headLightsOn = LIGHT_Control;
 				}
 			}

@@ -43,7 +43,7 @@ public class SmenaKamera : MonoBehaviour {
             Ray ray = camera2.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hits)) {
                 if (hits.collider.gameObject == BUTTON_2) {
-                    AudioSource.PlayClipAtPoint(Click, new Vector3(camera1.transform.position.x, camera1.transform.position.y, camera1.transform.position.z));
+                    AudioSource.PlayClipAtPoint(Click, camera1.transform.position);
                     camera2.enabled = !camera2.enabled;
                     camera1.enabled = !camera1.enabled;
                     back_cam.enabled = !back_cam.enabled;
@@ -63,7 +63,7 @@ public class SmenaKamera : MonoBehaviour {
             {
                 if (hits.collider.gameObject == BUTTON_1)
                 {
-                    AudioSource.PlayClipAtPoint(Click, new Vector3(camera1.transform.position.x, camera1.transform.position.y, camera1.transform.position.z));
+                    AudioSource.PlayClipAtPoint(Click, camera1.transform.position);
                     camera2.enabled = !camera2.enabled;
                     camera1.enabled = !camera1.enabled;
                     back_cam.enabled = !back_cam.enabled;

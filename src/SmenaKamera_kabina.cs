@@ -43,7 +43,7 @@ public class SmenaKamera_kabina : MonoBehaviour {
             Ray ray = camera2.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hits)) {
                 if (hits.collider.gameObject == BUTTON_2) {
-                    AudioSource.PlayClipAtPoint(Click, new Vector3(camera1.transform.position.x, camera1.transform.position.y, camera1.transform.position.z));
+                    AudioSource.PlayClipAtPoint(Click, camera1.transform.position);
                     camera2.enabled = !camera2.enabled;
                     camera1.enabled = !camera1.enabled;
                     // Without this return, the second branch would see the new state on the same
@@ -59,7 +59,7 @@ public class SmenaKamera_kabina : MonoBehaviour {
             {
                 if (hits.collider.gameObject == BUTTON_1)
                 {
-                    AudioSource.PlayClipAtPoint(Click, new Vector3(camera1.transform.position.x, camera1.transform.position.y, camera1.transform.position.z));
+                    AudioSource.PlayClipAtPoint(Click, camera1.transform.position);
                     camera2.enabled = !camera2.enabled;
                     camera1.enabled = !camera1.enabled;
                 }
