@@ -7,9 +7,8 @@ public class moneys : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Shows the saved money once at start. A missing "Money" key reads as 0.
-        int Player_Money = PlayerPrefs.GetInt("Money");
-        Player_Moneys = Player_Money;
+        Player_Moneys = PlayerPrefs.GetInt("Money");
         money = GetComponent<GUIText>();
-        money.guiText.text = string.Empty + Player_Moneys;
+        money.text = string.Empty + Player_Moneys;
 	}
 }

@@ -69,7 +69,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public GUIText guiText { get { return GetComponent<GUIText>(); } }
 
         public T GetComponent<T>() where T : Component
         {
