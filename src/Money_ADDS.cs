@@ -25,8 +25,8 @@ public class Money_ADDS : MonoBehaviour {
     }
 
 	void OnGUI () {
-        money_alls.GetComponent<GUIText>().text = "TOTAL:" + Player_Money;
-        money_adds.GetComponent<GUIText>().text = "+ " + proverkaGRUZ.MONEY_HOW;
+        money_alls.text = "TOTAL:" + Player_Money;
+        money_adds.text = "+ " + proverkaGRUZ.MONEY_HOW;
     }
     
     void Update () {
