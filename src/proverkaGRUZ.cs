@@ -106,11 +106,11 @@ public class proverkaGRUZ : MonoBehaviour {
         // The checks below run every 15th frame only; at 60 fps that is four times a second.
         if (Time.frameCount % 15 == 0) {
               if (Truck) {
-                 float dist1 = Vector3.Distance(Truck.position, transform.position);
+                 float truckDist = Vector3.Distance(Truck.position, transform.position);
 					// Failing needs all three: more than 6 units from the truck, past the 2 s
 					// grace, and Speed above 0.1. A gap while the truck stands still does not
 					// count.
-					if (dist1 > 6.0f & Timer > 2.0f & CarControllerV2.Speed > 0.1f) {
+					if (truckDist > 6.0f & Timer > 2.0f & CarControllerV2.Speed > 0.1f) {
                         FAILED = 1;
                         CARGO_LOST = 1;
                     MOBILEGUI.SetActive(false);
@@ -119,10 +119,10 @@ public class proverkaGRUZ : MonoBehaviour {
                  }
              }
              if (END) {
-                 float dist2 = Vector3.Distance(END.position, transform.position);
+                 float endDist = Vector3.Distance(END.position, transform.position);
 			// A win needs to be within 6 units of END with Speed below 1 and the cargo not lost. The
 			// LEVEL_COMPLETE guard makes the win and its payout happen once, because later checks see 1.
-			if (dist2 < 6.0f & CarControllerV2.Speed < 1 & LEVEL_COMPLETE == 0 & FAILED == 0) {
+			if (endDist < 6.0f & CarControllerV2.Speed < 1 & LEVEL_COMPLETE == 0 & FAILED == 0) {
                         WINNED = 1;
                     MOBILEGUI.SetActive(false);
                     TRUECKMESH.SetActive(false);
