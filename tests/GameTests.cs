@@ -5,7 +5,7 @@ using Xunit;
 // The game keeps its state in statics, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs, played through the console host's scenes and commands.</summary>
+/// <summary>The game, played through the console host's scenes and commands.</summary>
 public class GameTests
 {
     /// <summary>A new save, no popup pending, the menu on its main screen and the throttle released.</summary>
@@ -35,7 +35,7 @@ public class GameTests
         return Line("shown: ").Split(", ");
     }
 
-    // The jobs, one short test each.
+    // What the player does, one short test each.
 
     [Fact]
     public void LevelSelect_TapOnAnUnlockedTileLoadsThatLevel()
@@ -164,7 +164,7 @@ public class GameTests
         Assert.Equal("\"1234\"", Line("MONEY="));
     }
 
-    // The rules the jobs rest on.
+    // The rules those rest on.
 
     [Theory]
     [InlineData(1, 2, 200)]
